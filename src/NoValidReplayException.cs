@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Thrown when replay data cannot be read.
+/// </summary>
+public class NoValidReplayException : Exception
+{
+    public NoValidReplayException()
+    {
+    }
+}

@@ -1,0 +1,13 @@
+/// <summary>
+/// Holds no data and does nothing when constructed.
+/// </summary>
+public class SafeEmptyReplay
+{
+    
+
+	public SafeEmptyReplay()
+	{
+	}
+	
+	   
+}
