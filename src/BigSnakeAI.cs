@@ -1,3 +1,5 @@
+using ZombieGame;
+using world.Boule;
 using System;
 using Microsoft.Xna.Framework;
 using System.Collections.Generic;

@@ -1,6 +1,7 @@
+using ZombieGame;
 using System;
 using Microsoft.Xna.Framework;
-using RenderObject;
+using static RenderObject;
 
     /// <summary>
     /// Bonome Artificial Intelligence

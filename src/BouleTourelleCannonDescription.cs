@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using XnaFan.ImageStorm;
 
 public class BouleTourelleCannonDescription : BouleDescription
 {

@@ -1,3 +1,4 @@
+using ZombieGame;
 /// <summary>
 /// Each bullet gets its own new boomerang AI with fixed settings.
 /// </summary>

@@ -1,10 +1,10 @@
+using ZombieGame;
 using System;
 using System.Collections.Generic;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
-using RenderLib;
 
 /// <summary>
 /// Enemy whose hit points and charge are two views of one value. Charge drives its size and the
@@ -100,7 +100,7 @@ public class ChargedEnnemy : Ennemy
 
         this.m_StrongForceCharge = this.m_CurrentCharge * 350f;
 
-        this.m_Orientation.Cardinal = global::Orientation.Radial;
+        this.m_Orientation.Cardinal = global::ZombieGame.Orientation.Radial;
 
         // The radii come from mass. For example, mass 40 gives a force radius of 160 and a
         // strong-force radius of 1. The squared forms are compared with squared distances.

@@ -21,7 +21,7 @@ using Microsoft.Xna.Framework.Input;
         {
             m_gameData.getAllGamePadsReader.Poll();
             // Setting the menu to null returns control to the game.
-            if (m_gameData.getAllGamePadsReader.Keypress(Keys.Enter))
+            if (m_gameData.getAllGamePadsReader.Keypress((int)Keys.Enter))
             {
                 m_gameData.CurrentMenu = null;
             }

@@ -483,7 +483,7 @@ public class ClassicStartMenu : Menu
 
 				// Enter only takes effect when its cool-down is over. A press before then is
 				// dropped, not queued.
-				if (m_gameData.getAllGamePadsReader.FreshKeypress(Microsoft.Xna.Framework.Input.Keys.Enter))
+				if (m_gameData.getAllGamePadsReader.FreshKeypress((int)Microsoft.Xna.Framework.Input.Keys.Enter))
 
 				{
 

@@ -1,6 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using RenderObject;
+using static RenderObject;
 
 /// <summary>
 /// Static credits screen. Only the two back keys do anything, and both return to a new main menu.

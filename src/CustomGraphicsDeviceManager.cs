@@ -10,7 +10,7 @@ public class CustomGraphicsDeviceManager : GraphicsDeviceManager
     public bool found16_9 = false;
     public bool found16_9dot6 = false;
 
-    public CustomGraphicsDeviceManager(Game game) : base(game)
+    public CustomGraphicsDeviceManager(Microsoft.Xna.Framework.Game game) : base(game)
     {
         this.IsFullScreen = true;
     }

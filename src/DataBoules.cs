@@ -1,3 +1,5 @@
+using GameInstanceNameSpace;
+using world.Boule;
 /// <summary>
 /// Holds one shared description per enemy body part, built once from the game data and handed out
 /// through read-only getters, so every enemy of a kind reads the same instance.

@@ -1,3 +1,4 @@
+using world.Boule;
 public class DataPows
 {
     HeartPowerUpDescription m_PowDescHeart;

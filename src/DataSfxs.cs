@@ -1,3 +1,4 @@
+using GameInstanceNameSpace;
 /// <summary>
 /// Builds every shared SFX description once per GameData and exposes them through read-only
 /// getters.

@@ -1,3 +1,4 @@
+using ZombieGame;
     public class Dummies
     {
         /// <summary>

@@ -1,6 +1,6 @@
+using ZombieGame;
 using System;
 using Microsoft.Xna.Framework;
-using RenderLib;
 
 public class Ennemy : Bonome
 {

@@ -1,3 +1,4 @@
+using GameInstanceNameSpace;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 

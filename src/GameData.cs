@@ -1,3 +1,6 @@
+using ZombieGame;
+using GameInstanceNameSpace;
+using Zalrovel_Age;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,3 +1,4 @@
+using ZombieGame;
 /// <summary>
 /// Gives where the gun sits relative to a bonome's position for a facing.
 /// </summary>

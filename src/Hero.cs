@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
-using RenderObject;
+using static RenderObject;
 
     /// <summary>
     /// The Hero

@@ -1,3 +1,4 @@
+using ZombieGame;
 /// <summary>
 /// Gives a run-trail SFX a fixed frame of the hero tile set, ignoring the SFX it is asked for.
 /// </summary>

@@ -1,3 +1,4 @@
+using ZombieGame;
 using Microsoft.Xna.Framework.Input;
 
 public class InputManager
@@ -14,7 +15,7 @@ public class InputManager
     public void GererInput()
     {
         m_gameData.getRealKBReader.Poll();
-        if (m_gameData.getRealKBReader.Keypress(Keys.T) || m_gameData.getRealKBReader.Keypress(Keys.K))
+        if (m_gameData.getRealKBReader.Keypress((int)Keys.T) || m_gameData.getRealKBReader.Keypress((int)Keys.K))
         {
             if (m_gameData.CurrentMenu == null)
             {

@@ -1,3 +1,5 @@
+using GameInstanceNameSpace;
+using Zalrovel_Age;
 using Microsoft.Xna.Framework;
 
 using Microsoft.Xna.Framework.Content;

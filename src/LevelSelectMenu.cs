@@ -101,8 +101,8 @@ public class LevelSelectMenu : Menu
         m_currentMenuItemRow = pSelectedRow;
         m_currentMenuItemCol = pSelectedCol;
 
-        // NONE keeps whatever default difficulty the item received when it was built.
-        if(pSelectedDifficulty != modConst.Difficulty.NONE)
+        // None keeps whatever default difficulty the item received when it was built.
+        if(pSelectedDifficulty != modConst.Difficulty.None)
         {
             m_mnuItms[m_currentMenuItemRow,m_currentMenuItemCol].m_currentDifficulty = pSelectedDifficulty;
         }
@@ -248,7 +248,7 @@ public class LevelSelectMenu : Menu
             if (m_tickAtLastInput + 3000000L < modGame.Now().Ticks)
             {
                 // back button
-                MenuItem mnuNouveauMenu = new MainMenu(m_gameData, false);
+                Menu mnuNouveauMenu = new MainMenu(m_gameData, false);
                 m_gameData.CurrentMenu = mnuNouveauMenu;
             }
         }
@@ -310,7 +310,7 @@ public class LevelSelectMenu : Menu
                 LevelSelectMenuItem currentItem = m_mnuItms[m_currentMenuItemRow,m_currentMenuItemCol];
 
                 // Only the replay saved for this level at the selected difficulty can be played.
-                ReplayHeader replayHeader = m_gameData.dataReps.getReplayHeader(currentItem.m_levelName, currentItem.m_currentDifficulty);
+                ReplayDataSet replayHeader = m_gameData.dataReps.getReplayHeader(currentItem.m_levelName, currentItem.m_currentDifficulty);
 
                 if(replayHeader.getExists)
                 {

@@ -6,7 +6,7 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using RenderObject;
+using static RenderObject;
 /**
  * Item of the level select menu.
  */
@@ -397,7 +397,7 @@ public class LevelSelectMenuItem
 
                 // Both the box and the inset text move left by half the text width so the pair is
                 // centered. The box is 16 pixels wider than the text.
-                float lengthOfCompletedText = GameXNA.m_smallFont.MeasureString(completedText).X;
+                float lengthOfCompletedText = RenderObject.GameXNA.m_smallFont.MeasureString(completedText).X;
                 m_completedTextPosition.X -= lengthOfCompletedText / 2;
                 m_completedTextPosition_offSetted.X -= lengthOfCompletedText / 2;
                 RenderObject.RenderObj.DrawSpriteFixed(
@@ -415,7 +415,7 @@ public class LevelSelectMenuItem
                 if (rankingText != "")
                 {
                     // Cute hack to center text.
-                    float lengthOfRankingText = GameXNA.m_smallFont.MeasureString(rankingText).X;
+                    float lengthOfRankingText = RenderObject.GameXNA.m_smallFont.MeasureString(rankingText).X;
                     m_rankingTextPosition.X -= lengthOfRankingText / 2;
                     m_rankingTextPosition_offSetted.X -= lengthOfRankingText / 2;
                     RenderObject.RenderObj.DrawSpriteFixed(

@@ -1,6 +1,7 @@
+using ZombieGame;
 using Microsoft.Xna.Framework;
 using System;
-using RenderObject;
+using static RenderObject;
 
     /// <summary>
     /// Defines the artificial inteligence of the libellule

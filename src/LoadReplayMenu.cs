@@ -1,3 +1,4 @@
+using ZombieGame;
 using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
@@ -22,7 +23,7 @@ public class LoadReplayMenu : Menu
     public override void HandleInput()
     {
         m_gameData.getRealKBReader.Poll();             
-        if (m_gameData.getRealKBReader.Keypress(Keys.Escape))
+        if (m_gameData.getRealKBReader.Keypress((int)Keys.Escape))
         {
             // Escape goes back to the main menu at once, and no other input is handled this frame.
             m_gameData.CurrentMenu =new MainMenu(m_gameData, false);

@@ -3,7 +3,6 @@ using System;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 
-using ZombieSlaya;
 using Microsoft.Xna.Framework;
 
 public class MainMenu : Menu

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using Microsoft.Xna.Framework;
 
-using RenderLib;
 
 /// <summary>
 /// Tile map stored as m_Matrix[layer, x, y]. The constructor reads only the header file; Load must

@@ -1,6 +1,6 @@
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
-using RenderObject;
+using static RenderObject;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,3 +1,4 @@
+using ZombieGame;
 using Microsoft.Xna.Framework;
 
 	/// <summary>

@@ -1,3 +1,5 @@
+using ZombieGame;
+using GameInstanceNameSpace;
 using Microsoft.Xna.Framework;
 
 	/// <summary>

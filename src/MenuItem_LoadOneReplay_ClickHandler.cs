@@ -1,3 +1,4 @@
+using ZombieGame;
 	/// <summary>
 	/// Closes the current game and asks for the named replay to be started.
 	/// </summary>

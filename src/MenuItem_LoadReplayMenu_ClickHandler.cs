@@ -1,3 +1,4 @@
+using ZombieGame;
 	/// <summary>
 	/// Opens the list of saved replays.
 	/// </summary>

@@ -1,3 +1,4 @@
+using ZombieGame;
 using System;
 using Microsoft.Xna.Framework;
 using System.IO;
@@ -195,7 +196,7 @@ using Microsoft.Xna.Framework.GamerServices;
 									}
 									else
 									{
-										if (lvlTx == "AtomicFish")
+										if (lvlTx == "AtomicSpider")
 										{
 											selectedEarth = 1;
 											selectedEnvironment = 2;

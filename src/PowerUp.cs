@@ -1,3 +1,4 @@
+using GameInstanceNameSpace;
 using System;
 using Microsoft.Xna.Framework;
 
@@ -87,7 +88,7 @@ public class PowerUp
     {
         int emplX, emplY;
 
-        int POW_OWNERDIFFICULTY_BROWN = 128;
+        const int POW_OWNERDIFFICULTY_BROWN = 128;
         int LIGHTNESS_MAX_ITERATION = 8;
 
         emplX = (int)(m_x * 48 - pMapRect.X);

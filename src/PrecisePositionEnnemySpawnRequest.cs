@@ -1,3 +1,4 @@
+using ZombieGame;
 public class PrecisePositionEnnemySpawnRequest : SpawnRequest {
     private EnnemyDescription m_ennDesc;
     private float m_x;
@@ -5,7 +6,7 @@ public class PrecisePositionEnnemySpawnRequest : SpawnRequest {
     private Orientation m_startOrientation;
     private float m_startOrientationRad;
 
-    public PrecisePositionEnnemySpawnRequest( long pSpawnTick, EnnemyDescription pEnnDesc, float pX, float pY, Orientation pStartOrientation, float pStartOrientationRad ) : base( pSpawnTick ) {
+    public PrecisePositionEnnemySpawnRequest( long pSpawnTick, EnnemyDescription pEnnDesc, float pX, float pY, Orientation pStartOrientation, float pStartOrientationRad = 0 ) : base( pSpawnTick ) {
         m_ennDesc = pEnnDesc;
         m_x = pX;
         m_y = pY;

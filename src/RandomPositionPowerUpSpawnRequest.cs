@@ -1,3 +1,4 @@
+using GameInstanceNameSpace;
 using Microsoft.Xna.Framework;
 
     /// <summary>

@@ -1,3 +1,4 @@
+using ZombieGame;
 using System;
 using System.IO;
 using System.Collections.Generic;

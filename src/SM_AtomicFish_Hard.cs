@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using RenderObject;
+using static RenderObject;
 
 using Microsoft.Xna.Framework;
 

@@ -1,4 +1,3 @@
-using XnaFan.ImageStorm;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 

@@ -1,3 +1,4 @@
+using world.Boule;
 /// <summary>
 /// Takes the boss apart during its death: every second tick one body segment, starting from the
 /// last, is removed with an effect, and finally the head.

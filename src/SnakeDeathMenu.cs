@@ -1,3 +1,4 @@
+using Zalrovel_Age;
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -1,3 +1,4 @@
+using ZombieGame;
 using System;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework;

@@ -1,7 +1,8 @@
+using ZombieGame;
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using RenderObject;
+using static RenderObject;
 using Microsoft.Xna.Framework.GamerServices;
 
 

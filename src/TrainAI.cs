@@ -1,3 +1,4 @@
+using ZombieGame;
 using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;

@@ -6,6 +6,7 @@ using Microsoft.Xna.Framework.GamerServices;
 static class modGame
     {
         private static Vector2 vecTravail = new Vector2(0, 0);
+        public const float PiOnTwo = (float)(Math.PI / 2);
         public static TimeSpan Now()
         {
             return RenderObject.GameXNA.GameTimeAtUpdate().TotalRealTime;

@@ -1,3 +1,4 @@
+using world.Boule;
 using System;
 using System.Collections.Generic;
 

@@ -1,3 +1,4 @@
+using world.Boule;
 using System.Collections.Generic;
 
 namespace GameInstanceNameSpace
@@ -10,7 +11,7 @@ namespace GameInstanceNameSpace
 
         public BouleTriceratopsDescription(GameData pGameData, int pLayer, TileSet pTileSet, long pLifetime, int pDamage,
             bool pCollidesWithEnnemy, bool pCollidesWithEnnemyBullet, bool pcollidesWithHero,
-            bool pCollidesWithHeroBullet, bool pForcesHeroMore, float pHeroMoveFactor, float pMaxVelocityOnHero) :
+            bool pCollidesWithHeroBullet, bool pForcesHeroMore = false, float pHeroMoveFactor = 0, float pMaxVelocityOnHero = 0) :
             base(pGameData, pLayer, pTileSet, pLifetime, pDamage, pCollidesWithEnnemy,
             pCollidesWithEnnemyBullet, pcollidesWithHero, pCollidesWithHeroBullet,
             pForcesHeroMore, pHeroMoveFactor, pMaxVelocityOnHero)

@@ -1,3 +1,4 @@
+using ZombieGame;
 namespace GameInstanceNameSpace
 {
     /// <summary>

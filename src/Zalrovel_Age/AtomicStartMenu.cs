@@ -20,7 +20,7 @@ namespace Zalrovel_Age
 
             // Poll must run before Keypress so the key state is current for this frame.
             m_gameData.getAllGamePadsReader.Poll();
-            if (m_gameData.getAllGamePadsReader.Keypress(Microsoft.Xna.Framework.Input.Keys.Enter))
+            if (m_gameData.getAllGamePadsReader.Keypress((int)Microsoft.Xna.Framework.Input.Keys.Enter))
             {
                 // Clearing CurrentMenu closes this screen and lets the game run.
                 m_gameData.CurrentMenu = null;

@@ -1,4 +1,5 @@
-using world.Ennemy.AI;
+using ZombieGame;
+using GameInstanceNameSpace;
 using System;
 namespace world.Boule
 {

@@ -1,3 +1,4 @@
+using GameInstanceNameSpace;
 using System;
 using Microsoft.Xna.Framework;
 namespace world.Boule

@@ -3,7 +3,7 @@ namespace world.Boule
 	/// <summary>
 	/// A sprite part that belongs to an enemy and passes the hits it takes on to that enemy's AI.
 	/// </summary>
-	public class HitableBoule : Boule
+	public class HitableBoule : global::Boule
 	{
 		
 		//Properties
