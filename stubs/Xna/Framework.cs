@@ -216,15 +216,12 @@ namespace Microsoft.Xna.Framework
 
         public void Run()
         {
-            if (m_graphicsManager != null) m_graphicsManager.CreateDevice();
             GamePad.StartReadingConsole();
-            Initialize();
+            EnsureInitialized();
 
             Stopwatch clock = Stopwatch.StartNew();
             TimeSpan next = TimeSpan.Zero;
             TimeSpan lastReal = TimeSpan.Zero;
-            TimeSpan gameTotal = TimeSpan.Zero;
-            long frame = 0;
 
             while (!m_exitRequested)
             {
@@ -239,21 +236,51 @@ namespace Microsoft.Xna.Framework
                 if (now - next > MaxLag) next = now;
                 next += Step;
 
-                gameTotal += Step;
-                GameTime time = new GameTime(now, now - lastReal, gameTotal, Step, slow);
+                RunStep(now, now - lastReal, slow);
                 lastReal = now;
-
-                GamePad.Advance();
-                Update(time);
-                Interlocked.Increment(ref s_updateCount);
-                if (m_exitRequested) break;
-
-                frame++;
-                Draw(time);
-                SpriteBatch.EndFrame(frame);
             }
 
             UnloadContent();
+        }
+
+        /// <summary>
+        /// One update and draw at once, a step of game and real time after the last one: lets a
+        /// test drive the game without the real-time loop.
+        /// </summary>
+        public void RunOneFrame()
+        {
+            EnsureInitialized();
+            RunStep(m_gameTotal + Step, Step, false);
+        }
+
+        /// <summary>Whether Exit was called.</summary>
+        public bool ExitRequested { get { return m_exitRequested; } }
+
+        bool m_initialized;
+        long m_frame;
+        TimeSpan m_gameTotal = TimeSpan.Zero;
+
+        void EnsureInitialized()
+        {
+            if (m_initialized) return;
+            m_initialized = true;
+            if (m_graphicsManager != null) m_graphicsManager.CreateDevice();
+            Initialize();
+        }
+
+        void RunStep(TimeSpan real, TimeSpan elapsedReal, bool slow)
+        {
+            m_gameTotal += Step;
+            GameTime time = new GameTime(real, elapsedReal, m_gameTotal, Step, slow);
+
+            GamePad.Advance();
+            Update(time);
+            Interlocked.Increment(ref s_updateCount);
+            if (m_exitRequested) return;
+
+            m_frame++;
+            Draw(time);
+            SpriteBatch.EndFrame(m_frame);
         }
 
         public void Exit()

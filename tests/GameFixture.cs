@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using System.Threading;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+/// <summary>
+/// Starts the game once, as Program does, from the test output folder (its Content and a
+/// Storage folder), and runs its frames on demand.
+/// </summary>
+public class GameFixture
+{
+    public readonly GameXNA Xna;
+
+    public GameFixture()
+    {
+        Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+        Directory.CreateDirectory("Storage");
+        Xna = new GameXNA();
+        // The splash lasts five real seconds, while the data loads.
+        DateTime giveUp = DateTime.Now.AddSeconds(120);
+        while (Xna.m_gameVB == null || Xna.m_gameVB.m_gameData == null || Data.CurrentMenu == null)
+        {
+            Assert.True(DateTime.Now < giveUp, "the game did not reach its main menu");
+            Xna.RunOneFrame();
+            Thread.Sleep(5);
+        }
+    }
+
+    public GameData Data { get { return Xna.m_gameVB.m_gameData; } }
+
+    /// <summary>Queues pad lines, then runs frames until they are used up and n more.</summary>
+    public void Play(int n, params string[] padLines)
+    {
+        foreach (string line in padLines)
+        {
+            GamePad.Feed(line);
+        }
+        for (int i = 0; i < n; i++)
+        {
+            Xna.RunOneFrame();
+        }
+    }
+}
+
+[CollectionDefinition("Game")]
+public class GameCollection : ICollectionFixture<GameFixture>
+{
+}
