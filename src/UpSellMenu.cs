@@ -65,7 +65,7 @@ public class UpSellMenu : Menu, IMenuClickHandler
     /// The pad that last pressed a button is the buyer. Without purchase rights (no gamer signed
     /// in, or not allowed) the no-rights message shows over this menu, which it then gives back.
     /// </summary>
-    public void Buy()
+    private void Buy()
     {
         PlayerIndex player = Controller.GP1.m_activePlayerIndex;
         if (!modGame.CanPlayerBuyGame(player))
@@ -80,7 +80,7 @@ public class UpSellMenu : Menu, IMenuClickHandler
     /// Back to the main menu, or, when opened to quit, the program's end: ExitGame with no new
     /// game or replay asked for.
     /// </summary>
-    public void Leave()
+    private void Leave()
     {
         if (m_quitGameAfter)
         {
