@@ -55,11 +55,15 @@ public class Game : IGameLogic
             gd.CurrentMenu = new MainMenu(gd, false);
         }
 
-        // The input is read once a frame; during play this also records the replay.
+        // The input is read once a frame; during play this also records the replay. The world
+        // ticks only in a frame whose input went to the game, so that each recorded turn is one
+        // tick and a replay plays the same game.
+        bool inputForGame = gd.CurrentMenu == null || gd.IsReplaying;
+        KeyBoardReader reader = gd.getKBReader;
         gd.getInputMaster.GererInput();
         HandleMenuRequests();
 
-        if (!gd.IsPaused)
+        if (!gd.IsPaused && inputForGame && gd.getKBReader == reader)
         {
             TickWorld();
             CheckEndOfRun();

@@ -15,6 +15,8 @@ public class GameFixture
     public GameFixture()
     {
         Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+        // Each run starts with an empty save device.
+        if (Directory.Exists("Storage")) Directory.Delete("Storage", true);
         Directory.CreateDirectory("Storage");
         Xna = new GameXNA();
         // The splash lasts five real seconds, while the data loads.
@@ -28,6 +30,29 @@ public class GameFixture
     }
 
     public GameData Data { get { return Xna.m_gameVB.m_gameData; } }
+
+    /// <summary>Presses a button as a player does, then waits out the menus' input lockout.</summary>
+    public void Press(string pButton)
+    {
+        Play(40, pButton + " 3");
+    }
+
+    /// <summary>Back to the main menu over a demo replay, as "Exit Current Game" does.</summary>
+    public void ToMainMenu()
+    {
+        new MenuItem_GoToMainMenu_ClickHandler().HandleClick(Data);
+        Play(40);
+    }
+
+    /// <summary>Starts a level as level select's Start does.</summary>
+    public void StartLevel(string pName, modConst.Difficulty pDifficulty)
+    {
+        Data.ExitGame = true;
+        Data.newRealGameRequested = true;
+        Data.CurrentMenu = null;
+        Data.requestedLevel = LevelFactory.createLevel(pName, pDifficulty, Data);
+        Play(1);
+    }
 
     /// <summary>Queues pad lines, then runs frames until they are used up and n more.</summary>
     public void Play(int n, params string[] padLines)
