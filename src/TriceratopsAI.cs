@@ -233,7 +233,7 @@ public class TriceratopsAI : BonomeAI, INotifiedByParentBoule
     /// <summary>
     /// Moves from pLastRad toward pWantedRad along the shorter way, by at most pMaxTurnSpeed.
     /// </summary>
-    private static float getRad(float pLastRad, float pWantedRad, float pMaxTurnSpeed)
+    internal static float getRad(float pLastRad, float pWantedRad, float pMaxTurnSpeed)
     {
         float lastRad = pLastRad % (2f * (float)Math.PI);
         float wantedRad = pWantedRad % (2f * (float)Math.PI);

@@ -32,32 +32,6 @@ public class poissonAI : BonomeAI
         m_tickOfNextPet = m_gameData.Tick + (long)(modConst.Rnd() * TIME_BETWEEN_PET);
     }
 
-    /// <summary>
-    /// Moves from pLastRad toward pWantedRad along the shorter way, by at most MAX_TURN_SPEED.
-    /// </summary>
-    private float getRad(float pLastRad, float pWantedRad)
-    {
-        float lastRad = pLastRad % (2f * (float)Math.PI);
-        float wantedRad = pWantedRad % (2f * (float)Math.PI);
-        if (wantedRad - lastRad > Math.PI)
-        {
-            lastRad += 2f * (float)Math.PI;
-        }
-        if (lastRad - wantedRad > Math.PI)
-        {
-            wantedRad += 2f * (float)Math.PI;
-        }
-        if (wantedRad - lastRad > MAX_TURN_SPEED)
-        {
-            return lastRad + MAX_TURN_SPEED;
-        }
-        if (wantedRad - lastRad < -MAX_TURN_SPEED)
-        {
-            return lastRad - MAX_TURN_SPEED;
-        }
-        return wantedRad;
-    }
-
     public override void Think()
     {
         base.Think();
@@ -84,7 +58,7 @@ public class poissonAI : BonomeAI
         m_enn.m_Is_Moving = true;
         float currentRad = m_enn.m_Orientation.Radial;
         m_enn.m_Orientation.Cardinal = Orientation.Radial;
-        m_enn.m_Orientation.Radial = getRad(currentRad, modGame.DistanceToRadiant(distanceVecX, distanceVecY));
+        m_enn.m_Orientation.Radial = TriceratopsAI.getRad(currentRad, modGame.DistanceToRadiant(distanceVecX, distanceVecY), MAX_TURN_SPEED);
 
         if (m_gameData.Tick >= m_tickOfNextPet)
         {
