@@ -444,7 +444,7 @@ string repFN(string pLevelName,modConst.Difficulty pDifficulty){
 /// one teaching file.
 /// </summary>
 string repTeaFN(string pLevelName){
-       return (RenderObject.GameXNA.Content2().RootDirectory + "\\Data\\Teachings\\Teaching_" + pLevelName + "_" + 3);
+       return Path.Combine(RenderObject.GameXNA.Content2().RootDirectory, "Data", "Teachings", "Teaching_" + pLevelName + "_" + 3);
        }
 
 }
