@@ -21,7 +21,7 @@ public class SM_BossSnake_Extreme : SpawnManager
 
         lst.Add(new RandomPositionEnnemySpawnRequest(0, EnnemiDescriptionFactory.CreerEnnDescSoleil(gd)));
         lst.Add(new HeroPositionSpawnRequest(0, 12, 13));
-        lst.Add(new PrecisePositionEnnemySpawnRequest(0, gd.dataEnns.getEnnDescBigSnake_Hard, 15, 5, Orientation.Radial,0));
+        lst.Add(new PrecisePositionEnnemySpawnRequest(0, gd.dataEnns.getEnnDescBigSnake_Extreme, 15, 5, Orientation.Radial,0));
        
                 
         return lst;
