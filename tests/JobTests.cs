@@ -155,6 +155,21 @@ public class JobTests
     }
 
     [Fact]
+    public void TheShakeOfAHitDiesDown()
+    {
+        m_game.StartLevel("Atomic", modConst.Difficulty.Easy);
+        m_game.Play(30);
+        gd.getHero.hurt(new DamageStrike(gd.getHero.getCercle(), 0, 0, 0, 15, false));
+        int shake = Controller.GP1.MotorSpeed;
+        Assert.True(shake > 0);
+        m_game.Play(10);
+        Assert.InRange((int)Controller.GP1.MotorSpeed, 1, shake - 1);
+        m_game.Play(60);
+        Assert.Equal(0, Controller.GP1.MotorSpeed);
+        m_game.ToMainMenu();
+    }
+
+    [Fact]
     public void IdleMenuLetsTheReplayShowUntilAButton()
     {
         m_game.ToMainMenu();
