@@ -44,14 +44,16 @@ public class GameFixture
         Play(40);
     }
 
-    /// <summary>Starts a level as level select's Start does.</summary>
-    public void StartLevel(string pName, modConst.Difficulty pDifficulty)
+    /// <summary>Starts a level as level select's Start does, and gives the level asked for.</summary>
+    public Level StartLevel(string pName, modConst.Difficulty pDifficulty)
     {
+        Level level = LevelFactory.createLevel(pName, pDifficulty, Data);
         Data.ExitGame = true;
         Data.newRealGameRequested = true;
         Data.CurrentMenu = null;
-        Data.requestedLevel = LevelFactory.createLevel(pName, pDifficulty, Data);
+        Data.requestedLevel = level;
         Play(1);
+        return level;
     }
 
     /// <summary>Queues pad lines, then runs frames until they are used up and n more.</summary>

@@ -25,17 +25,11 @@ public class SpawnListTests
         GameData gd = m_game.Data;
         try
         {
-            Level level = LevelFactory.createLevel(pLevel, pDifficulty, gd);
+            // As level select's Start does; the game loop then starts the level.
+            Level level = m_game.StartLevel(pLevel, pDifficulty);
             Assert.IsType(pSpawnManager, level.spawnList);
             int waiting = level.spawnList.getEnnemyCount();
             Assert.True(waiting > 0);
-
-            // As level select's Start does; the game loop then starts the level.
-            gd.ExitGame = true;
-            gd.newRealGameRequested = true;
-            gd.CurrentMenu = null;
-            gd.requestedLevel = level;
-            m_game.Play(1);
             Assert.Same(level, gd.CurrentLevel);
             Assert.False(gd.IsReplaying);
 
@@ -52,9 +46,7 @@ public class SpawnListTests
         }
         finally
         {
-            // Back to the main menu over a demo replay, as "Exit Current Game" does.
-            new MenuItem_GoToMainMenu_ClickHandler().HandleClick(gd);
-            m_game.Play(1);
+            m_game.ToMainMenu();
         }
     }
 }

@@ -21,21 +21,9 @@ public class WorldTests
 
     private GameData StartLevel()
     {
-        GameData gd = m_game.Data;
-        Level level = LevelFactory.createLevel(LevelFactory.LEVEL_CLASSIC, modConst.Difficulty.Easy, gd);
-        gd.ExitGame = true;
-        gd.newRealGameRequested = true;
-        gd.CurrentMenu = null;
-        gd.requestedLevel = level;
-        m_game.Play(1);
-        Assert.Same(level, gd.CurrentLevel);
-        return gd;
-    }
-
-    private void BackToMainMenu()
-    {
-        new MenuItem_GoToMainMenu_ClickHandler().HandleClick(m_game.Data);
-        m_game.Play(1);
+        Level level = m_game.StartLevel(LevelFactory.LEVEL_CLASSIC, modConst.Difficulty.Easy);
+        Assert.Same(level, m_game.Data.CurrentLevel);
+        return m_game.Data;
     }
 
     private static Ennemy CreateEnnemy(GameData pGameData, EnnemyDescription pEnnDesc, float pX, float pY)
@@ -95,7 +83,7 @@ public class WorldTests
         }
         finally
         {
-            BackToMainMenu();
+            m_game.ToMainMenu();
         }
     }
 
@@ -117,7 +105,7 @@ public class WorldTests
         }
         finally
         {
-            BackToMainMenu();
+            m_game.ToMainMenu();
         }
     }
 
@@ -147,7 +135,7 @@ public class WorldTests
         }
         finally
         {
-            BackToMainMenu();
+            m_game.ToMainMenu();
         }
     }
 
@@ -169,7 +157,7 @@ public class WorldTests
         }
         finally
         {
-            BackToMainMenu();
+            m_game.ToMainMenu();
         }
     }
 
@@ -193,7 +181,7 @@ public class WorldTests
         }
         finally
         {
-            BackToMainMenu();
+            m_game.ToMainMenu();
         }
     }
 
@@ -220,7 +208,7 @@ public class WorldTests
         }
         finally
         {
-            BackToMainMenu();
+            m_game.ToMainMenu();
         }
     }
 
@@ -248,7 +236,7 @@ public class WorldTests
         }
         finally
         {
-            BackToMainMenu();
+            m_game.ToMainMenu();
         }
     }
 }
