@@ -2,17 +2,13 @@ using System.Collections.Generic;
 
 ///<summary>
 ///BouleTrainWagon2PorteDescription decrit la porte coulissante du second wagon (celui des
-///     ninjas) en se basant sur la classe HitableAutoPosBouleDescription, comme
-///     BouleTrainWagon1PorteDescription pour le premier wagon.
+///     ninjas), comme BouleTrainWagon1PorteDescription pour le premier wagon, avec sa propre
+///     porte et ses propres zones.
 ///</summary>
-public class BouleTrainWagon2PorteDescription : HitableAutoPosBouleDescription
+public class BouleTrainWagon2PorteDescription : BouleTrainWagon1PorteDescription
 {
     #region Constructeurs
 
-    /// <summary>
-    /// Like the first wagon's door, the base always gets true, 0.20 and 1 for its last three
-    /// settings, so the door pushes the hero.
-    /// </summary>
     public BouleTrainWagon2PorteDescription(GameData pGameData, int pLayer,
         TileSet pTileSet, long pLifetime,
         int pDamage, bool pCollidesWithEnnemy,
@@ -24,8 +20,7 @@ public class BouleTrainWagon2PorteDescription : HitableAutoPosBouleDescription
             pCollidesWithEnnemyBullet,
             pcollidesWithHero,
             pCollidesWithHeroBullet,
-            true,
-            0.20f, 1f)
+            0)
     {
     }
 
@@ -50,7 +45,7 @@ public class BouleTrainWagon2PorteDescription : HitableAutoPosBouleDescription
     /// Builds eight invincible ground zones along the door, each as (x, y, radius) in pixels of the
     /// door tile (188x34), all owned by the same enemy and by the door, so they slide with it.
     /// </summary>
-    public List<Boule> createHitBoules(Ennemy pEnn, Boule pOwner)
+    public new List<Boule> createHitBoules(Ennemy pEnn, Boule pOwner)
     {
         List<Boule> bouleList = new List<Boule>();
 

@@ -4,14 +4,13 @@ using System.Xml;
 
 /// <summary>
 /// The player's controls: gamepad or keyboard, mouse aiming, and the eight keyboard keys as Keys
-/// codes. Read from and saved to an XML file; a missing or unreadable file, or a missing entry,
-/// gives the defaults (gamepad; move with W A S D, shoot with the arrows).
+/// codes. Read from and saved to an XML file; a missing file, or a missing entry, gives the
+/// defaults (gamepad; move with W A S D, shoot with the arrows).
 /// </summary>
 public class ControlScheme
 {
     private const string XML_ROOT = "Controls";
 
-    private GameData m_gameData;
     private string m_fileName;
 
     private bool m_useXBox = true;
@@ -32,34 +31,26 @@ public class ControlScheme
     /// </summary>
     public ControlScheme(string pFileName, GameData pGameData)
     {
-        m_gameData = pGameData;
         m_fileName = pFileName.Replace('\\', Path.DirectorySeparatorChar);
 
         if (File.Exists(m_fileName))
         {
-            try
-            {
-                XmlDocument xDoc = new XmlDocument();
-                xDoc.Load(m_fileName);
-                XmlElement root = xDoc.DocumentElement;
+            XmlDocument xDoc = new XmlDocument();
+            xDoc.Load(m_fileName);
+            XmlElement root = xDoc.DocumentElement;
 
-                m_useXBox = readBool(root, "UseXBox", m_useXBox);
-                m_usesMouse = readBool(root, "UsesMouse", m_usesMouse);
+            m_useXBox = readBool(root, "UseXBox", m_useXBox);
+            m_usesMouse = readBool(root, "UsesMouse", m_usesMouse);
 
-                m_keyMoveUp = readInt(root, "KeyMoveUp", m_keyMoveUp);
-                m_keyMoveLeft = readInt(root, "KeyMoveLeft", m_keyMoveLeft);
-                m_keyMoveDown = readInt(root, "KeyMoveDown", m_keyMoveDown);
-                m_keyMoveRight = readInt(root, "KeyMoveRight", m_keyMoveRight);
+            m_keyMoveUp = readInt(root, "KeyMoveUp", m_keyMoveUp);
+            m_keyMoveLeft = readInt(root, "KeyMoveLeft", m_keyMoveLeft);
+            m_keyMoveDown = readInt(root, "KeyMoveDown", m_keyMoveDown);
+            m_keyMoveRight = readInt(root, "KeyMoveRight", m_keyMoveRight);
 
-                m_keyshootUp = readInt(root, "KeyShootUp", m_keyshootUp);
-                m_keyshootLeft = readInt(root, "KeyShootLeft", m_keyshootLeft);
-                m_keyshootDown = readInt(root, "KeyShootDown", m_keyshootDown);
-                m_keyshootRight = readInt(root, "KeyShootRight", m_keyshootRight);
-            }
-            catch (Exception)
-            {
-                // A file that is not XML keeps the defaults; the next save rewrites it.
-            }
+            m_keyshootUp = readInt(root, "KeyShootUp", m_keyshootUp);
+            m_keyshootLeft = readInt(root, "KeyShootLeft", m_keyshootLeft);
+            m_keyshootDown = readInt(root, "KeyShootDown", m_keyshootDown);
+            m_keyshootRight = readInt(root, "KeyShootRight", m_keyshootRight);
         }
     }
 
@@ -92,49 +83,33 @@ public class ControlScheme
     /// </summary>
     public void showOrHideMouse()
     {
-        if (RenderObject.GameXNA != null)
-        {
-            RenderObject.GameXNA.IsMouseVisible = !m_useXBox && m_usesMouse;
-        }
+        RenderObject.GameXNA.IsMouseVisible = !m_useXBox && m_usesMouse;
     }
 
     /// <summary>
-    /// Writes the scheme to its file, creating the folder if needed. A failed write (the save
-    /// device gone, say) is ignored; the scheme in memory stays as it is.
+    /// Writes the scheme to its file.
     /// </summary>
     public void SaveControls()
     {
-        try
-        {
-            string folder = Path.GetDirectoryName(m_fileName);
-            if (!String.IsNullOrEmpty(folder))
-            {
-                Directory.CreateDirectory(folder);
-            }
+        XmlDocument xDoc = new XmlDocument();
+        xDoc.AppendChild(xDoc.CreateXmlDeclaration("1.0", "utf-8", null));
+        XmlElement root = xDoc.CreateElement(XML_ROOT);
+        xDoc.AppendChild(root);
 
-            XmlDocument xDoc = new XmlDocument();
-            xDoc.AppendChild(xDoc.CreateXmlDeclaration("1.0", "utf-8", null));
-            XmlElement root = xDoc.CreateElement(XML_ROOT);
-            xDoc.AppendChild(root);
+        writeValue(root, "UseXBox", m_useXBox ? "true" : "false");
+        writeValue(root, "UsesMouse", m_usesMouse ? "true" : "false");
 
-            writeValue(root, "UseXBox", m_useXBox ? "true" : "false");
-            writeValue(root, "UsesMouse", m_usesMouse ? "true" : "false");
+        writeValue(root, "KeyMoveUp", m_keyMoveUp.ToString());
+        writeValue(root, "KeyMoveLeft", m_keyMoveLeft.ToString());
+        writeValue(root, "KeyMoveDown", m_keyMoveDown.ToString());
+        writeValue(root, "KeyMoveRight", m_keyMoveRight.ToString());
 
-            writeValue(root, "KeyMoveUp", m_keyMoveUp.ToString());
-            writeValue(root, "KeyMoveLeft", m_keyMoveLeft.ToString());
-            writeValue(root, "KeyMoveDown", m_keyMoveDown.ToString());
-            writeValue(root, "KeyMoveRight", m_keyMoveRight.ToString());
+        writeValue(root, "KeyShootUp", m_keyshootUp.ToString());
+        writeValue(root, "KeyShootLeft", m_keyshootLeft.ToString());
+        writeValue(root, "KeyShootDown", m_keyshootDown.ToString());
+        writeValue(root, "KeyShootRight", m_keyshootRight.ToString());
 
-            writeValue(root, "KeyShootUp", m_keyshootUp.ToString());
-            writeValue(root, "KeyShootLeft", m_keyshootLeft.ToString());
-            writeValue(root, "KeyShootDown", m_keyshootDown.ToString());
-            writeValue(root, "KeyShootRight", m_keyshootRight.ToString());
-
-            xDoc.Save(m_fileName);
-        }
-        catch (Exception)
-        {
-        }
+        xDoc.Save(m_fileName);
     }
 
     private static bool readBool(XmlElement pRoot, string pName, bool pDefault)

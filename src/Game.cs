@@ -19,7 +19,6 @@ public class Game : IGameLogic
     private static readonly string[] LEVEL_NAMES = { "Classic", "ClassicFish", "ClassicSpider", "Atomic", "AtomicFish", "AtomicSpider", "BossTrain", "BossSnake", "Spider" };
 
     public GameData m_gameData;
-    private GameXNA m_gameXNA;
     private ZombieSurface m_backSurface;
     private bool m_firstUpdateDone;
     private bool m_levelEnded;
@@ -27,7 +26,6 @@ public class Game : IGameLogic
 
     public Game(GameXNA pGameXNA)
     {
-        m_gameXNA = pGameXNA;
     }
 
     /// <summary>
@@ -103,9 +101,9 @@ public class Game : IGameLogic
                 m.initializeAsLevelEnded(gd, won, cond.getRankingMaster(), cond.getRankingDetail());
                 gd.CurrentMenu = m;
             }
-            else if (!gd.m_SavingDeviceDiscarded && GameXNA.m_storageDevice != null && GameXNA.problemWithStorageDeviceDetected())
+            else if (!gd.m_SavingDeviceDiscarded && GameXNA.problemWithStorageDeviceDetected())
             {
-                gd.CurrentMenu = new PausedForDeviceDisconnectedGameMenu(gd, false, gd.CurrentMenu);
+                gd.CurrentMenu = new PausedForDeviceDisconnectedGameMenu(gd, false, new PausedGameMenu(gd));
             }
         }
     }
@@ -133,7 +131,7 @@ public class Game : IGameLogic
         }
         gd.ExitGame = false;
 
-        if (gd.newRealGameRequested && gd.requestedLevel != null)
+        if (gd.newRealGameRequested)
         {
             StopSounds();
             m_levelEnded = false;
@@ -189,7 +187,7 @@ public class Game : IGameLogic
                     known.Add(gd.dataReps.getReplayHeader(name, (modConst.Difficulty)d));
                 }
             }
-            known.RemoveAll(r => r == null || !r.getExists);
+            known.RemoveAll(r => !r.getExists);
             while (level == null && known.Count > 0)
             {
                 int i = (int)(modConst.Rnd() * known.Count) % known.Count;
@@ -197,12 +195,6 @@ public class Game : IGameLogic
                 known.RemoveAt(i);
             }
         }
-        if (level == null)
-        {
-            // No replay at all: the hero of an empty recording stands in the first level.
-            LoadReplay(new ReplayDataSet(gd), ref kb, ref level);
-        }
-
         gd.Reload(this, kb, level);
         gd.CurrentLevel.EndOfLevelCondition.init();
     }

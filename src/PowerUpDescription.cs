@@ -56,16 +56,11 @@ public abstract class PowerUpDescription
 
     /// <summary>
     /// Runs the frames forward then back, each held TICKS_PER_FRAME ticks, using only the columns
-    /// the tile set has: 4 columns give 0,1,2,3,2,1; a single column gives frame 0 alone.
+    /// the tile set has: 4 columns give 0,1,2,3,2,1.
     /// </summary>
     private static int[] creerFramesForTicks(int pFrameCount)
     {
         List<int> frames = new List<int>();
-        if (pFrameCount <= 1)
-        {
-            frames.Add(0);
-            return frames.ToArray();
-        }
         for (int frame = 0; frame < pFrameCount; frame++)
         {
             for (int i = 0; i < TICKS_PER_FRAME; i++)

@@ -22,8 +22,6 @@ internal class TrainDeathCamera : Camera
     private List<BouleTrain> m_wagonsRestants = new List<BouleTrain>();
     private bool m_teteExplosee;
     private int time = 0;
-    private float m_lastX;    //position initiale
-    private float m_lastY;
     private float m_dx;
     private float m_dy;
 
@@ -31,33 +29,25 @@ internal class TrainDeathCamera : Camera
     {
         m_trainAI = pTrainAI;
 
-        m_lastX = m_gameData.getHero.centreX;
-        m_lastY = m_gameData.getHero.centreY;
+        m_centreX = m_gameData.getHero.centreX;
+        m_centreY = m_gameData.getHero.centreY;
 
         float nextX = m_trainAI.m_enn.centreX;
         float nextY = m_trainAI.m_enn.centreY;
         List<BouleTrain> wagons = m_trainAI.m_wagons;
         int indexDepart = pLastWagonIndex;
-        if (indexDepart < 0 || indexDepart >= wagons.Count)
+        if (indexDepart == -1)
         {
             // No wagon was shown: the view goes to the head and the wagons go from the head
             // backwards.
-            indexDepart = -1;
-        }
-        else
-        {
-            nextX = wagons[indexDepart].m_x_centre;
-            nextY = wagons[indexDepart].m_y_centre;
-        }
-
-        if (indexDepart == -1)
-        {
             m_wagonsRestants.AddRange(wagons);
         }
         else
         {
             // From the starting wagon, one step towards the head then one towards the tail: 5, 4,
             // 6, 3, 7... until both ends are reached.
+            nextX = wagons[indexDepart].m_x_centre;
+            nextY = wagons[indexDepart].m_y_centre;
             m_wagonsRestants.Add(wagons[indexDepart]);
             for (int ecart = 1; ecart < wagons.Count; ecart++)
             {
@@ -72,10 +62,8 @@ internal class TrainDeathCamera : Camera
             }
         }
 
-        m_dx = (nextX - m_lastX) / TRAVEL_TIME;
-        m_dy = (nextY - m_lastY) / TRAVEL_TIME;
-        m_centreX = m_lastX;
-        m_centreY = m_lastY;
+        m_dx = (nextX - m_centreX) / TRAVEL_TIME;
+        m_dy = (nextY - m_centreY) / TRAVEL_TIME;
     }
 
     public override void Think()
@@ -98,8 +86,8 @@ internal class TrainDeathCamera : Camera
         // After the glide the centre is no longer written, so the camera stays where it ended.
         if (this.time <= TRAVEL_TIME)
         {
-            m_centreX = m_lastX + m_dx * this.time;
-            m_centreY = m_lastY + m_dy * this.time;
+            m_centreX += m_dx;
+            m_centreY += m_dy;
             return;
         }
 
@@ -117,15 +105,10 @@ internal class TrainDeathCamera : Camera
     /// </summary>
     private void exploserWagon(BouleTrain pWagon)
     {
-        Boule[] relatedBoules = pWagon.getAllRelatedBoules();
-        if (relatedBoules != null)
+        foreach (Boule b in pWagon.getAllRelatedBoules())
         {
-            foreach (Boule b in relatedBoules)
-            {
-                m_gameData.getBoules.Remove(b);
-            }
+            m_gameData.getBoules.Remove(b);
         }
-        m_gameData.getBoules.Remove(pWagon);
 
         SFXDescription sfxDesc;
         if (pWagon is BouleTrainWagon1)

@@ -34,54 +34,31 @@ public class TurretPopSFXDescription : SFXDescription
     public TurretPopSFXDescription(TileSet pTileSet, int pLayer, List<long> pTickToNextFrame, int pBlueAndGreenRegen, bool pIsEyeCandy, bool pUsesSmoothAlphaTransition)
         : base(pTileSet, pLayer, pTickToNextFrame, pBlueAndGreenRegen, pIsEyeCandy, pUsesSmoothAlphaTransition)
     {
-        // The frames follow the steps of the tick list (32 steps of 10 ticks for the turret), from
-        // the first frame to the last: the under frame across the whole effect, one frame per
-        // step; the over frame from TICK_DEBUT_TOURELLE to the end.
-        int nbEtapes = getNbEtapes();
-        int etapeDebutTourelle = getEtape(TICK_DEBUT_TOURELLE);
+        // The frames follow the steps of the tick list (32 steps of 10 ticks for the turret), as an
+        // SFX of this description steps through them, from the first frame to the last: the under
+        // frame across the whole effect, one frame per step; the over frame from
+        // TICK_DEBUT_TOURELLE to the end.
+        int nbEtapes = tickToNextFrame.Count;
+        SFX pas = new SFX(null, pLayer, this, 0, 0, 0, 0, 128, 128, 1f);
+        int etapeDebutTourelle = 0;
         for (int t = 0; t < DUREE; t++)
         {
-            int etape = getEtape(t);
-            m_underFrame[t] = etape * (NB_FRAMES_UNDER - 1) / System.Math.Max(1, nbEtapes - 1);
+            int etape = pas.currentFrame;
+            m_underFrame[t] = etape * (NB_FRAMES_UNDER - 1) / (nbEtapes - 1);
+            if (t == TICK_DEBUT_TOURELLE)
+            {
+                etapeDebutTourelle = etape;
+            }
             if (t < TICK_DEBUT_TOURELLE)
             {
                 m_overFrame[t] = -1;
             }
             else
             {
-                m_overFrame[t] = (etape - etapeDebutTourelle) * (NB_FRAMES_OVER - 1) / System.Math.Max(1, nbEtapes - 1 - etapeDebutTourelle);
+                m_overFrame[t] = (etape - etapeDebutTourelle) * (NB_FRAMES_OVER - 1) / (nbEtapes - 1 - etapeDebutTourelle);
             }
+            pas.Tick();
         }
-    }
-
-    /// <summary>
-    /// Number of steps: one per entry of the tick list, or one per tick when there is no list.
-    /// </summary>
-    private int getNbEtapes()
-    {
-        if (tickToNextFrame == null || tickToNextFrame.Count == 0)
-        {
-            return DUREE;
-        }
-        return tickToNextFrame.Count;
-    }
-
-    /// <summary>
-    /// Step reached at tick pTick: how many entries of the tick list are at or below it, capped
-    /// at the last step. With entries 10, 20, 30..., tick 25 is step 2.
-    /// </summary>
-    private int getEtape(int pTick)
-    {
-        if (tickToNextFrame == null || tickToNextFrame.Count == 0)
-        {
-            return pTick;
-        }
-        int etape = 0;
-        while (etape < tickToNextFrame.Count - 1 && pTick >= tickToNextFrame[etape])
-        {
-            etape++;
-        }
-        return etape;
     }
 
     /// <summary>

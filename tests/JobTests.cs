@@ -222,6 +222,25 @@ public class JobTests
         Assert.False(gd.m_SavingDeviceDiscarded);
         Assert.IsType<LevelSelectMenu>(gd.CurrentMenu);
         Assert.False(GameXNA.problemWithStorageDeviceDetected());
+
+        // Unplugged during play, "No" leaves the game paused; "Resume Game" plays on, unsaved.
+        m_game.StartLevel("Atomic", modConst.Difficulty.Easy);
+        Directory.Delete("Storage", true);
+        m_game.Play(2);
+        Assert.True(Guide.IsVisible);
+        m_game.Play(40, "1");
+        Assert.IsType<PausedGameMenu>(gd.CurrentMenu);
+        m_game.Press("A");
+        long tick = gd.Tick;
+        m_game.Play(20);
+        Assert.Null(gd.CurrentMenu);
+        Assert.True(gd.Tick > tick);
+
+        m_game.ToMainMenu();
+        m_game.Press("A");
+        Directory.CreateDirectory("Storage");
+        m_game.Play(40, "0");
+        Assert.False(gd.m_SavingDeviceDiscarded);
         m_game.ToMainMenu();
     }
 

@@ -157,9 +157,8 @@ namespace GameInstanceNameSpace
                 {
                     m_gameData.CurrentMenu = new LevelSelectMenu(m_gameData, false, 0, 0, modConst.Difficulty.None);
                 }
-                // The next menu handles input straight away in this same frame; during play there
-                // may be none.
-                if (m_gameData.CurrentMenu != null) m_gameData.CurrentMenu.HandleInput();
+                // The next menu handles input straight away in this same frame.
+                m_gameData.CurrentMenu.HandleInput();//ca va buger d'une manière ou d'une autre n'importe quoi si on ne fait pas ca
             }
         }
 

@@ -43,7 +43,6 @@ namespace Microsoft.Xna.Framework.Content
 
         public virtual T Load<T>(string assetName)
         {
-            if (string.IsNullOrEmpty(assetName)) throw new ArgumentNullException("assetName");
             string name = assetName.Replace('\\', Path.DirectorySeparatorChar).Replace('/', Path.DirectorySeparatorChar);
 
             lock (m_sync)
@@ -65,10 +64,6 @@ namespace Microsoft.Xna.Framework.Content
                         throw new ContentLoadException("Error loading \"" + assetName + "\" from " + path + ": " + e.Message, e);
                     }
                     m_loaded.Add(name, asset);
-                }
-                if (!(asset is T))
-                {
-                    throw new ContentLoadException("Error loading \"" + assetName + "\": it is a " + asset.GetType().Name + ", not a " + typeof(T).Name + ".");
                 }
                 return (T)asset;
             }

@@ -52,11 +52,6 @@ namespace Microsoft.Xna.Framework
         {
             return new Vector2(value1.X * scaleFactor, value1.Y * scaleFactor);
         }
-
-        public override string ToString()
-        {
-            return "{X:" + X + " Y:" + Y + "}";
-        }
     }
 
     public struct Rectangle
@@ -78,11 +73,6 @@ namespace Microsoft.Xna.Framework
         public int Right { get { return X + Width; } }
         public int Top { get { return Y; } }
         public int Bottom { get { return Y + Height; } }
-
-        public override string ToString()
-        {
-            return "{X:" + X + " Y:" + Y + " Width:" + Width + " Height:" + Height + "}";
-        }
     }
 
     public class GameTime
@@ -90,52 +80,29 @@ namespace Microsoft.Xna.Framework
         public GameTime(TimeSpan totalRealTime, TimeSpan elapsedRealTime, TimeSpan totalGameTime, TimeSpan elapsedGameTime, bool isRunningSlowly)
         {
             TotalRealTime = totalRealTime;
-            ElapsedRealTime = elapsedRealTime;
             TotalGameTime = totalGameTime;
-            ElapsedGameTime = elapsedGameTime;
-            IsRunningSlowly = isRunningSlowly;
         }
 
         public TimeSpan TotalRealTime { get; private set; }
-        public TimeSpan ElapsedRealTime { get; private set; }
         public TimeSpan TotalGameTime { get; private set; }
-        public TimeSpan ElapsedGameTime { get; private set; }
-        public bool IsRunningSlowly { get; private set; }
     }
 
-    public interface IGameComponent
-    {
-        void Initialize();
-    }
-
-    public class GameComponent : IGameComponent
+    public class GameComponent
     {
         public GameComponent(Game game)
         {
         }
-
-        public virtual void Initialize()
-        {
-        }
     }
 
+    /// <summary>Keeps nothing: the one component the game adds, the gamer services, has nothing to run here.</summary>
     public class GameComponentCollection
     {
-        readonly List<IGameComponent> m_items = new List<IGameComponent>();
-
         internal GameComponentCollection()
         {
         }
 
-        public void Add(IGameComponent item)
+        public void Add(GameComponent item)
         {
-            if (item == null) throw new ArgumentNullException("item");
-            m_items.Add(item);
-        }
-
-        internal IGameComponent[] ToArray()
-        {
-            return m_items.ToArray();
         }
     }
 
@@ -151,15 +118,8 @@ namespace Microsoft.Xna.Framework
 
     public class GraphicsDeviceManager
     {
-        readonly Game m_game;
-
         public GraphicsDeviceManager(Game game)
         {
-            if (game == null) throw new ArgumentNullException("game");
-            m_game = game;
-            game.m_graphicsManager = this;
-            PreferredBackBufferWidth = 800;
-            PreferredBackBufferHeight = 600;
         }
 
         public bool IsFullScreen { get; set; }
@@ -167,37 +127,24 @@ namespace Microsoft.Xna.Framework
         public int PreferredBackBufferWidth { get; set; }
         public int PreferredBackBufferHeight { get; set; }
 
-        /// <summary>The stand-in offers one mode, the preferred back buffer size; ranking keeps it.</summary>
+        /// <summary>The stand-in creates no device, so it has none to rank.</summary>
         protected virtual void RankDevices(List<GraphicsDeviceInformation> foundDevices)
         {
-        }
-
-        /// <summary>Called by Game.Run before Initialize.</summary>
-        internal void CreateDevice()
-        {
-            var info = new GraphicsDeviceInformation();
-            info.PresentationParameters.BackBufferWidth = PreferredBackBufferWidth;
-            info.PresentationParameters.BackBufferHeight = PreferredBackBufferHeight;
-            var found = new List<GraphicsDeviceInformation>();
-            found.Add(info);
-            RankDevices(found);
         }
     }
 
     /// <summary>
-    /// The game loop. Run() calls Initialize (whose base initialises the components and calls
-    /// LoadContent), then once per 1/60 s of real time: advances the pad input, Update, Draw, and
-    /// prints the frame's strings if they changed; after Exit(), UnloadContent.
+    /// The game loop. Run() calls Initialize (whose base calls LoadContent), then once per 1/60 s
+    /// of real time: advances the pad input, Update, Draw, and prints the frame's strings if they
+    /// changed; after Exit(), UnloadContent.
     /// </summary>
     public class Game : IDisposable
     {
         static readonly TimeSpan Step = TimeSpan.FromTicks(TimeSpan.TicksPerSecond / 60);
-        static readonly TimeSpan MaxLag = TimeSpan.FromMilliseconds(250);
 
         /// <summary>Number of updates run by any game loop so far (sound lengths count in updates).</summary>
         internal static long s_updateCount;
 
-        internal GraphicsDeviceManager m_graphicsManager;
         volatile bool m_exitRequested;
 
         public Game()
@@ -221,7 +168,6 @@ namespace Microsoft.Xna.Framework
 
             Stopwatch clock = Stopwatch.StartNew();
             TimeSpan next = TimeSpan.Zero;
-            TimeSpan lastReal = TimeSpan.Zero;
 
             while (!m_exitRequested)
             {
@@ -231,13 +177,9 @@ namespace Microsoft.Xna.Framework
                     Thread.Sleep(next - now);
                     now = clock.Elapsed;
                 }
-                bool slow = now - next > Step;
-                // After a long stall the schedule restarts from now instead of rushing to catch up.
-                if (now - next > MaxLag) next = now;
                 next += Step;
 
-                RunStep(now, now - lastReal, slow);
-                lastReal = now;
+                RunStep(now);
             }
 
             UnloadContent();
@@ -250,11 +192,8 @@ namespace Microsoft.Xna.Framework
         public void RunOneFrame()
         {
             EnsureInitialized();
-            RunStep(m_gameTotal + Step, Step, false);
+            RunStep(m_gameTotal + Step);
         }
-
-        /// <summary>Whether Exit was called.</summary>
-        public bool ExitRequested { get { return m_exitRequested; } }
 
         bool m_initialized;
         long m_frame;
@@ -264,14 +203,13 @@ namespace Microsoft.Xna.Framework
         {
             if (m_initialized) return;
             m_initialized = true;
-            if (m_graphicsManager != null) m_graphicsManager.CreateDevice();
             Initialize();
         }
 
-        void RunStep(TimeSpan real, TimeSpan elapsedReal, bool slow)
+        void RunStep(TimeSpan real)
         {
             m_gameTotal += Step;
-            GameTime time = new GameTime(real, elapsedReal, m_gameTotal, Step, slow);
+            GameTime time = new GameTime(real, TimeSpan.Zero, m_gameTotal, TimeSpan.Zero, false);
 
             GamePad.Advance();
             Update(time);
@@ -290,10 +228,6 @@ namespace Microsoft.Xna.Framework
 
         protected virtual void Initialize()
         {
-            foreach (IGameComponent component in Components.ToArray())
-            {
-                component.Initialize();
-            }
             LoadContent();
         }
 

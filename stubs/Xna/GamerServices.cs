@@ -84,8 +84,7 @@ namespace Microsoft.Xna.Framework.GamerServices
 
         public static IAsyncResult BeginShowMessageBox(PlayerIndex player, string title, string text, IEnumerable<string> buttons, int focusButton, MessageBoxIcon icon, AsyncCallback callback, object state)
         {
-            if (buttons == null) throw new ArgumentNullException("buttons");
-            var box = new MessageBoxResult(new List<string>(buttons), callback, state);
+            var box = new MessageBoxResult(new List<string>(buttons));
             lock (s_sync)
             {
                 if (s_openBox != null) throw new InvalidOperationException("The Guide is already visible.");
@@ -110,8 +109,7 @@ namespace Microsoft.Xna.Framework.GamerServices
         /// <summary>The chosen button's index, or null when the box was cancelled. Waits until answered.</summary>
         public static int? EndShowMessageBox(IAsyncResult result)
         {
-            var box = result as MessageBoxResult;
-            if (box == null) throw new ArgumentException("Not the result of BeginShowMessageBox.", "result");
+            var box = (MessageBoxResult)result;
             box.AsyncWaitHandle.WaitOne();
             return box.Answer;
         }
@@ -146,7 +144,6 @@ namespace Microsoft.Xna.Framework.GamerServices
             {
                 if (s_openBox == box) s_openBox = null;
             }
-            box.RunCallback();
         }
 
         /// <summary>
@@ -162,34 +159,25 @@ namespace Microsoft.Xna.Framework.GamerServices
             }
         }
 
-        /// <summary>Completes at once; the callback, if any, is called before this returns.</summary>
+        /// <summary>Completes at once.</summary>
         public static IAsyncResult BeginShowStorageDeviceSelector(AsyncCallback callback, object state)
         {
             if (IsVisible) throw new InvalidOperationException("The Guide is already visible.");
-            var result = new CompletedResult(state);
-            if (callback != null) callback(result);
-            return result;
+            return new CompletedResult();
         }
 
         /// <summary>The device when the folder "Storage" exists in the working directory, else null (cancelled).</summary>
         public static StorageDevice EndShowStorageDeviceSelector(IAsyncResult result)
         {
-            if (!(result is CompletedResult)) throw new ArgumentException("Not the result of BeginShowStorageDeviceSelector.", "result");
             var device = new StorageDevice();
             return device.IsConnected ? device : null;
         }
 
         sealed class CompletedResult : IAsyncResult
         {
-            readonly object m_state;
             readonly ManualResetEvent m_done = new ManualResetEvent(true);
 
-            public CompletedResult(object state)
-            {
-                m_state = state;
-            }
-
-            public object AsyncState { get { return m_state; } }
+            public object AsyncState { get { return null; } }
             public WaitHandle AsyncWaitHandle { get { return m_done; } }
             public bool CompletedSynchronously { get { return true; } }
             public bool IsCompleted { get { return true; } }
@@ -197,22 +185,18 @@ namespace Microsoft.Xna.Framework.GamerServices
 
         sealed class MessageBoxResult : IAsyncResult
         {
-            readonly AsyncCallback m_callback;
-            readonly object m_state;
             readonly ManualResetEvent m_done = new ManualResetEvent(false);
             volatile bool m_completed;
 
-            public MessageBoxResult(List<string> buttons, AsyncCallback callback, object state)
+            public MessageBoxResult(List<string> buttons)
             {
                 Buttons = buttons;
-                m_callback = callback;
-                m_state = state;
             }
 
             public List<string> Buttons { get; private set; }
             public int? Answer { get; private set; }
 
-            public object AsyncState { get { return m_state; } }
+            public object AsyncState { get { return null; } }
             public WaitHandle AsyncWaitHandle { get { return m_done; } }
             public bool CompletedSynchronously { get { return false; } }
             public bool IsCompleted { get { return m_completed; } }
@@ -222,11 +206,6 @@ namespace Microsoft.Xna.Framework.GamerServices
                 Answer = answer;
                 m_completed = true;
                 m_done.Set();
-            }
-
-            public void RunCallback()
-            {
-                if (m_callback != null) m_callback(this);
             }
         }
     }

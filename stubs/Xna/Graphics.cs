@@ -30,11 +30,6 @@ namespace Microsoft.Xna.Framework.Graphics
         public static Color Navy { get { return new Color(0, 0, 128, 255); } }
         public static Color Red { get { return new Color(255, 0, 0, 255); } }
         public static Color White { get { return new Color(255, 255, 255, 255); } }
-
-        public override string ToString()
-        {
-            return "{R:" + R + " G:" + G + " B:" + B + " A:" + A + "}";
-        }
     }
 
     public enum SpriteBlendMode
@@ -94,8 +89,6 @@ namespace Microsoft.Xna.Framework.Graphics
     {
         public Texture2D(GraphicsDevice graphicsDevice, int width, int height, int numberLevels, TextureUsage usage, SurfaceFormat format)
         {
-            if (graphicsDevice == null) throw new ArgumentNullException("graphicsDevice");
-            if (width <= 0 || height <= 0) throw new ArgumentOutOfRangeException("width/height");
         }
 
         /// <summary>A texture loaded by the ContentManager (a blank placeholder).</summary>
@@ -105,7 +98,6 @@ namespace Microsoft.Xna.Framework.Graphics
 
         public void SetData<T>(T[] data) where T : struct
         {
-            if (data == null) throw new ArgumentNullException("data");
         }
     }
 
@@ -124,7 +116,6 @@ namespace Microsoft.Xna.Framework.Graphics
         /// </summary>
         public Vector2 MeasureString(string text)
         {
-            if (text == null) throw new ArgumentNullException("text");
             if (text.Length == 0) return new Vector2(0, 0);
             string[] lines = text.Replace("\r\n", "\n").Replace('\r', '\n').Split('\n');
             int longest = 0;
@@ -201,7 +192,6 @@ namespace Microsoft.Xna.Framework.Graphics
 
         public SpriteBatch(GraphicsDevice graphicsDevice)
         {
-            if (graphicsDevice == null) throw new ArgumentNullException("graphicsDevice");
         }
 
         /// <summary>
@@ -229,13 +219,10 @@ namespace Microsoft.Xna.Framework.Graphics
 
         public void Draw(Texture2D texture, Vector2 position, Rectangle? sourceRectangle, Color color, float rotation, Vector2 origin, Vector2 scale, SpriteEffects effects, float layerDepth)
         {
-            if (texture == null) throw new ArgumentNullException("texture");
         }
 
         public void DrawString(SpriteFont spriteFont, string text, Vector2 position, Color color)
         {
-            if (spriteFont == null) throw new ArgumentNullException("spriteFont");
-            if (text == null) throw new ArgumentNullException("text");
             lock (s_frameLock)
             {
                 int count = s_currentFrame.Count;

@@ -172,7 +172,6 @@ namespace Microsoft.Xna.Framework.Input
         /// </summary>
         public static void Feed(string line)
         {
-            if (line == null) return;
             int hash = line.IndexOf('#');
             if (hash >= 0) line = line.Substring(0, hash);
             line = line.Trim();
@@ -184,10 +183,9 @@ namespace Microsoft.Xna.Framework.Input
         }
 
         /// <summary>
-        /// Moves pad One to its next input step. Game.Run calls it once before each Update; a test
-        /// that drives updates itself calls it instead.
+        /// Moves pad One to its next input step. The game loop calls it once before each Update.
         /// </summary>
-        public static void Advance()
+        internal static void Advance()
         {
             string answer = null;
             lock (s_sync)
@@ -315,7 +313,6 @@ namespace Microsoft.Xna.Framework.Input
 
         static float Clamp(float value, float min, float max)
         {
-            if (float.IsNaN(value)) return 0;
             return value < min ? min : (value > max ? max : value);
         }
     }

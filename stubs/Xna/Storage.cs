@@ -19,7 +19,6 @@ namespace Microsoft.Xna.Framework.Storage
         /// <summary>Creates (if needed) and opens Storage/&lt;titleName&gt;/; fails if the device is gone.</summary>
         public StorageContainer OpenContainer(string titleName)
         {
-            if (string.IsNullOrEmpty(titleName)) throw new ArgumentNullException("titleName");
             if (!IsConnected) throw new InvalidOperationException("The storage device is not connected.");
             string path = System.IO.Path.GetFullPath(System.IO.Path.Combine(Folder, titleName));
             Directory.CreateDirectory(path);
