@@ -35,8 +35,7 @@ internal class TrainDeathCamera : Camera
         float nextX = m_trainAI.m_enn.centreX;
         float nextY = m_trainAI.m_enn.centreY;
         List<BouleTrain> wagons = m_trainAI.m_wagons;
-        int indexDepart = pLastWagonIndex;
-        if (indexDepart == -1)
+        if (pLastWagonIndex == -1)
         {
             // No wagon was shown: the view goes to the head and the wagons go from the head
             // backwards.
@@ -46,18 +45,18 @@ internal class TrainDeathCamera : Camera
         {
             // From the starting wagon, one step towards the head then one towards the tail: 5, 4,
             // 6, 3, 7... until both ends are reached.
-            nextX = wagons[indexDepart].m_x_centre;
-            nextY = wagons[indexDepart].m_y_centre;
-            m_wagonsRestants.Add(wagons[indexDepart]);
+            nextX = wagons[pLastWagonIndex].m_x_centre;
+            nextY = wagons[pLastWagonIndex].m_y_centre;
+            m_wagonsRestants.Add(wagons[pLastWagonIndex]);
             for (int ecart = 1; ecart < wagons.Count; ecart++)
             {
-                if (indexDepart - ecart >= 0)
+                if (pLastWagonIndex - ecart >= 0)
                 {
-                    m_wagonsRestants.Add(wagons[indexDepart - ecart]);
+                    m_wagonsRestants.Add(wagons[pLastWagonIndex - ecart]);
                 }
-                if (indexDepart + ecart < wagons.Count)
+                if (pLastWagonIndex + ecart < wagons.Count)
                 {
-                    m_wagonsRestants.Add(wagons[indexDepart + ecart]);
+                    m_wagonsRestants.Add(wagons[pLastWagonIndex + ecart]);
                 }
             }
         }

@@ -45,16 +45,16 @@ public class TurretPopSFXDescription : SFXDescription
         {
             int etape = pas.currentFrame;
             m_underFrame[t] = etape * (NB_FRAMES_UNDER - 1) / (nbEtapes - 1);
-            if (t == TICK_DEBUT_TOURELLE)
-            {
-                etapeDebutTourelle = etape;
-            }
             if (t < TICK_DEBUT_TOURELLE)
             {
                 m_overFrame[t] = -1;
             }
             else
             {
+                if (t == TICK_DEBUT_TOURELLE)
+                {
+                    etapeDebutTourelle = etape;
+                }
                 m_overFrame[t] = (etape - etapeDebutTourelle) * (NB_FRAMES_OVER - 1) / (nbEtapes - 1 - etapeDebutTourelle);
             }
             pas.Tick();
