@@ -235,7 +235,7 @@ public class BouleTrainWagon1 : BouleTrain
                 m_turret.invisible = true;
                 m_mortar.invisible =false;
                 m_mortarAI.m_bouleTourelle.Frame = 0;
-                m_wagon1MortarCanShoot = false;     
+                m_wagon1MortarCanShoot = true;     
             }
 
         }
