@@ -79,11 +79,11 @@ public class ChargedEnnemy : Ennemy
 
         if (m_isNegativeCharge)
         {
-            return -(0.3f + (float)(hp - 30) / 400f * 0.4f);
+            return -(0.3f + (float)(hp - 30) / 500f * 0.4f);
         }
         else
         {
-            return (0.3f + (float)(hp - 30) / 400f * 0.4f);
+            return (0.3f + (float)(hp - 30) / 500f * 0.4f);
         }
     }
 
@@ -279,7 +279,7 @@ public class ChargedEnnemy : Ennemy
                 }
                 else if (d < pChEnn.m_ForceApplicationMaxRadiusExp2)
                 {
-                    power = pChEnn.m_force / (realD / this.m_ForceApplicationMaxRadius) * (-factor);
+                    power = pChEnn.m_force / (realD / pChEnn.m_ForceApplicationMaxRadius) * (-factor);
 
                     this.AddForce(power * vUnit.X, power * vUnit.Y);
                 }
