@@ -28,13 +28,12 @@ public class DIAllKeyBoards : KeyBoardReader
 	}
 	
 	/// <summary>
-	/// Refreshes the gamepad state. The keyboard state is replaced by an empty KeyboardState, so
-	/// after the first poll no keyboard key reads as down.
+	/// Refreshes the gamepad state and reads the current keyboard state.
 	/// </summary>
 	public bool Poll()
 	{
 		AllControllers.GPALL.PollState();
-		KeyboardState = new KeyboardState();
+		KeyboardState = Keyboard.GetState();
 	    return true;
 	}
 	
