@@ -23,7 +23,7 @@ using Microsoft.Xna.Framework.Input;
 		{
 			// The gamepad state must be polled before any button queries in the same frame.
 			Controller.GP1.PollState();
-			KeyboardState = new KeyboardState();
+			KeyboardState = Keyboard.GetState();
 			return true;
 		}
 	
