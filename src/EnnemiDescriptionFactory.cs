@@ -75,11 +75,11 @@ public class EnnemiDescriptionFactory
             3, null, null,
             0.4f,
             false,
-            20000,
+            TRAIN_MAX_HP,
             null,
             descAI,
             false, false,
-            TRAIN_MAX_HP, 0, 10, 1,
+            20000L, 0, 10, 1,
             null,
             new RadialGunPositionDescriptor(new Vector2(0, 0)),
             pGameData.dataSnd.SND_Unspecified, pGameData.dataSnd.SND_Unspecified, pGameData.dataSnd.SND_Unspecified
