@@ -225,7 +225,7 @@ public class GameData
         m_cameraForReplayAI = new CameraForReplayAI(this);
 
         // Le Map a changé, on le charge
-        if (this.m_CurrentMap.Name != pLevel.Name)
+        if (this.m_CurrentMap.Name != pLevel.mapName)
         {
             this.LoadMap(pLevel.mapName);
         }
