@@ -216,9 +216,8 @@ public class GameInputReader : KeyBoardReader
 
     private Boolean getMouseIsShooting()
     {
-        // Returns the negation of the left-button reading, so shooting is reported when that call
-        // returns false.
-        return (!m_mouse.getLeftMouseButtonPressed());
+        // Returns the left-button reading, so shooting is reported while the button is pressed.
+        return (m_mouse.getLeftMouseButtonPressed());
     }
 
     public Boolean getIsShooting()
