@@ -233,7 +233,7 @@ using static RenderObject;
                     Controller.GP1.MotorSpeed = (ushort)(mS * 65000f);
             }
             // Knockback pushes away from the strike's position. If the strike sits exactly on the
-            // hero's centre, Normalize gets a zero vector.
+            // hero's centre, no push is applied.
             if (typeof(DamageStrikeForcesHeroMove).IsInstanceOfType(pDamageStrike))
             {
                 DamageStrikeForcesHeroMove dS = (DamageStrikeForcesHeroMove)pDamageStrike;
@@ -241,7 +241,8 @@ using static RenderObject;
                 float dstX = heroCercle.x - dS.position.x;
                 float dstY = heroCercle.y - dS.position.y;
                 Vector2 vct = new Vector2(dstX, dstY);
-                vct.Normalize();
+                if (vct.Length() > 0f)
+                    vct.Normalize();
                 m_ForcedVelocity.X += vct.X * dS.moveFactor;
                 m_ForcedVelocity.Y += vct.Y * dS.moveFactor;
                 // The sum of pushes is capped at a length of 0.6 tiles per tick, so several hits
