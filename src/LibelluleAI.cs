@@ -121,9 +121,9 @@ using static RenderObject;
             m_enn.Frame = flyFrameOrder[theFrame];
             m_enn.m_Is_Moving = false;
             m_enn.m_Is_Shooting = false;
-            // The check uses the signed dx+dy, not absolute values, so only the hero being far
-            // down or to the right stops the chase.
-            if ((dx + dy) > 25)
+            // The check uses the sum of absolute offsets, so the hero being far in any
+            // direction stops the chase.
+            if ((Math.Abs(dx) + Math.Abs(dy)) > 25)
                 return;
             float alphaRatio = 1;
             if (m_gameData.Tick - m_bornTick < 8)
