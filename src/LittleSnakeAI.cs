@@ -140,9 +140,9 @@ using Microsoft.Xna.Framework.Graphics;
     		this.m_enn.Frame = flyFrameOrder[this.theFrame];
     		this.m_enn.m_Is_Moving = false;
     		this.m_enn.m_Is_Shooting = false;
-    		// Chases only when the sum of the two signed offsets is at most 25; otherwise it stays
+    		// Chases only when the sum of the two absolute offsets is at most 25; otherwise it stays
     		// still this tick.
-    		if ((((distanceVecX + distanceVecY) > 25f)))
+    		if ((((Math.Abs(distanceVecX) + Math.Abs(distanceVecY)) > 25f)))
 			{
 				return;
 			}
