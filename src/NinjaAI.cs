@@ -1,4 +1,5 @@
 using ZombieGame;
+using System;
 using Microsoft.Xna.Framework;
 
 /// <summary>
@@ -30,10 +31,9 @@ public class NinjaAIDescription : AIDescription
 	                                             4, 4, 4, 4, 4, 4, 4, 4, 4								
                                         };
     /// <summary>
-    /// The sixth entry, 7f, is much larger than its neighbours and gives that tick a far bigger
-    /// speed multiplier.
+    /// The multiplier ramps up smoothly from 0, peaks at 1.4 in mid-air and fades back to 0.
     /// </summary>
-    public static float[] initialJumpSpeedModifier = { 0.0f, 0.0f, 0.2f, 0.5f, 0.7f, 7f, 0.9f, 1f, 1.1f, 1.2f, 1.3f, 1.4f, 1.4f, 1.4f, 1.3f, 1.3f, 1.3f, 1.3f, 1.2f, 1.2f, 1.1f, 1.1f, 1f, 0.9f, 0.8f, 0.6f, 0.4f, 0.3f, 0.2f, 0.1f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f };
+    public static float[] initialJumpSpeedModifier = { 0.0f, 0.0f, 0.2f, 0.5f, 0.7f, 0.8f, 0.9f, 1f, 1.1f, 1.2f, 1.3f, 1.4f, 1.4f, 1.4f, 1.3f, 1.3f, 1.3f, 1.3f, 1.2f, 1.2f, 1.1f, 1.1f, 1f, 0.9f, 0.8f, 0.6f, 0.4f, 0.3f, 0.2f, 0.1f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f };
     
     public static int[] jumpOrder = {
                                              4, 4, 4, 4, 4, 4, 4, 4,    
@@ -153,9 +153,9 @@ public class NinjaAI : BonomeAI
         m_enn.m_Is_Moving = false;
         m_enn.m_Is_Shooting = false;
 
-        // Signed sum, so this only stops the ninja when the hero is far to the right and/or below
-        // it; far left or above still chases.
-        if (dcos + dsin > 25)
+        // Sum of absolute offsets, so this stops the ninja when the hero is far away in any
+        // direction.
+        if (Math.Abs(dcos) + Math.Abs(dsin) > 25)
         {
             return;
         }
