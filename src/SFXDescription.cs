@@ -48,6 +48,6 @@ public class SFXDescription
 
     public SFX createSFX(GameData pGameData, float pX, float pY, int pBlueAndGreen, float pScaling, int pLifeTime)
     {
-        return new SFX(pGameData, layer, this, pX, pY, pLifeTime, 0, 128, pBlueAndGreen, pScaling);
+        return new SFX(pGameData, layer, this, pX, pY, 0, pLifeTime, 128, pBlueAndGreen, pScaling);
     }
 }
