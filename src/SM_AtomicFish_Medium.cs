@@ -44,7 +44,7 @@ public class SM_AtomicFish_Medium : SpawnManager
             int now = fuckoffset + (i * therate);
             toReturn.Add(new RandomPositionEnnemySpawnRequest(now, atomicDesc));
             // This is also true at i = 0, so every phase opens with a group of fish. The later
-            // else-ifs only apply when i is not a multiple of 21.
+            // else-if only applies when i is not a multiple of 21.
             if (i % 21 == 0)
             {
                 toReturn.Add(modSpawn.poisson(gd, now));
@@ -53,7 +53,8 @@ public class SM_AtomicFish_Medium : SpawnManager
             }
             else if (i % 90 == 0)
                 toReturn.Add(modSpawn.canon(gd, now));
-            else if (i % 105 == 0)
+
+            if (i % 105 == 0)
                 toReturn.Add(modSpawn.wave(gd, now));
         }
         // The offset grows by 216 * rate, but the loop reached index 216. The last spawn of a
