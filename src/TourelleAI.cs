@@ -18,7 +18,7 @@ using System;
         /// <summary>
         /// The rotation of the center
         /// </summary>
-        private static Vector2 m_VecteurRotationPourCentreBalle = new Vector2(1.0f, 0.0f);
+        private Vector2 m_VecteurRotationPourCentreBalle = new Vector2(1.0f, 0.0f);
         /// <summary>
         /// rotation radius for center
         /// </summary>
@@ -47,8 +47,6 @@ using System;
             m_bouleTourelle.m_x_centre = m_enn.centreX;
             m_bouleTourelle.m_y_centre = m_enn.centreY;
 
-            // This field is static, so each new turret subtracts the offset again and the value
-            // drifts across instances.
             m_VecteurRotationPourCentreBalle.X -= xTileOffset;
             m_VecteurRotationPourCentreBalle.Y -= yTileOffset;
 
