@@ -44,8 +44,8 @@ public class TutorialGameInterruptor
                     int x = (int)(ennemy.centreX * 48f - r.Left);
                     int y = (int)(ennemy.centreY * 48f - r.Top);
                     // Places the bubble toward the wider side of the screen so it stays visible.
-                    bool xLeft = r.Right - x < x - r.Left;
-                    bool yUp = r.Bottom - y > y - r.Top;
+                    bool xLeft = r.Width - x < x;
+                    bool yUp = r.Height - y > y;
                     m_gameData.CurrentMenu = new InfoBulleMenu(m_gameData, TEXT_OEIL, xLeft, yUp, 1.75f, 1.2f, x, y, true, true);
                 }
             }
