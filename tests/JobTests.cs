@@ -274,6 +274,22 @@ public class JobTests
     }
 
     [Fact]
+    public void TheTrainBossStartsWithItsWholeHealthToTakeAndItsMortarFires()
+    {
+        m_game.StartLevel("BossTrain", modConst.Difficulty.Hard);
+        m_game.Play(300);
+        Assert.Contains(gd.getLivingEnnemies, e => e.ai is TrainAI);
+        Assert.Equal(0, gd.CurrentLevel.EndOfLevelCondition.getCompletedPercentage());
+
+        // Once its target is fully up, the first wagon's mortar may fire.
+        BouleTrainWagon1 wagon = (BouleTrainWagon1)gd.getBoules.First(b => b is BouleTrainWagon1);
+        wagon.ShowTarget(60);
+        m_game.Play(30);
+        Assert.True(wagon.m_wagon1MortarCanShoot);
+        m_game.ToMainMenu();
+    }
+
+    [Fact]
     public void OutsideTheTrialTheLevelsUnlockInTheirOrder()
     {
         try
