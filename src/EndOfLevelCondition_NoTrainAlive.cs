@@ -35,7 +35,7 @@ public class EndOfLevelCondition_NoTrainAlive : EndOfLevelCondition
     public override int getCompletedPercentage()
     {
         int trainhp = trainHP();
-        int maxTrainHp = 50000;
+        int maxTrainHp = EnnemiDescriptionFactory.TRAIN_MAX_HP;
         // Progress is the share of 50000 HP removed; 25000 HP left gives 50.
         int pourc = (int)(100 - ((float)(100 * trainhp) / maxTrainHp));
 
@@ -69,7 +69,7 @@ public class EndOfLevelCondition_NoTrainAlive : EndOfLevelCondition
     public override long getRankingMaster()//essentiel minimal "S"
     {
         // Lower remaining HP gives a higher rank.
-        return 50000-trainHP();
+        return EnnemiDescriptionFactory.TRAIN_MAX_HP-trainHP();
     }
     public override long getRankingDetail()//2 eme niveau de détail "1" ou "2" 
     {
