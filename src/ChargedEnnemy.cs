@@ -374,7 +374,6 @@ public class ChargedEnnemy : Ennemy
         }
 
         Tile t;
-        t = new Tile();
         if (this.m_Is_Shooting)
         {
             if (m_GunOrientation.Cardinal == Orientation.Radial)

@@ -451,7 +451,6 @@ using static RenderObject;
                 if (isRunning())
                     m_Sub_Frame = 1;
                 Tile tmpTile;
-                tmpTile = new Tile();
                 tmpTile = m_tileset.GetTile(m_Sub_Frame, m_Frame);
                 float tmprotangle = getRotRad;
                 // Positions are in tiles and a tile is 48 pixels wide. The position is made

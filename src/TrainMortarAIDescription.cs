@@ -182,17 +182,16 @@ public class TrainMortarAI : BonomeAI
     public override void Draw(ZombieSurface pDestSrf, Rectangle pMapRect, Rectangle pDestRect)
     {
         // if the bonome ignores me, leave
-        if (((Ennemy)m_owner).invisible)
+        if (m_enn.invisible)
         {
             return;
         }
 
         Tile ExplosionTile;
-        ExplosionTile = new Tile();
 
-        ExplosionTile = ((Ennemy)m_owner).m_tileset.GetTile(((Ennemy)m_owner).Frame, 0);
+        ExplosionTile = m_enn.m_tileset.GetTile(m_enn.Frame, 0);
 
-        float r = ((Ennemy)m_owner).m_Orientation.Radial;
+        float r = m_enn.m_Orientation.Radial;
 
         // Screen position in pixels: cells times 48 minus the map view origin.
         int absX = (int)(m_enn.centreX * 48F - pMapRect.X);

@@ -183,14 +183,13 @@ public class TrainTurretAI : BonomeAI
    {
       // Draws the turret body with the wagon's rotation; the cannon itself is drawn separately as
       // a Boule.
-      if (((Ennemy)m_owner).invisible)
+      if (m_enn.invisible)
          return;
 
       Tile tile;
-      tile = default(Tile);
-      tile = ((Ennemy)m_owner).m_tileset.GetTile(((Ennemy)m_owner).Frame, 0);
+      tile = m_enn.m_tileset.GetTile(m_enn.Frame, 0);
       
-      float rad = ((Ennemy)m_owner).m_Orientation.Radial;
+      float rad = m_enn.m_Orientation.Radial;
 
       int x = (int)(m_enn.centreX * 48.0f - pMapRect.X);
       int y = (int)(m_enn.centreY * 48.0f - pMapRect.Y);
