@@ -54,7 +54,7 @@ public class SM_AtomicFish_Hard : SpawnManager
             }
             else if (i % 100 == 0)
                 toReturn.Add(modSpawn.canon(gd, now));
-            else if ((i % 199) == 0)
+            else if ((i % 174) == 0)
                 toReturn.Add(modSpawn.wave(gd, now));
         }
         // Phase boundaries fall at 2100, 3850, 5250, 6300 and 7000. Each boundary tick gets two
@@ -76,7 +76,7 @@ public class SM_AtomicFish_Hard : SpawnManager
             }
             else if (i % 100 == 0)
                 toReturn.Add(modSpawn.canon(gd, now));
-            else if (i % 199 == 0)
+            else if (i % 174 == 0)
                 toReturn.Add(modSpawn.rndPOWCoeurSuperShield(gd, now));
         }
         fuckoffset += NUMBER_OF_FISH * therate;
@@ -96,7 +96,7 @@ public class SM_AtomicFish_Hard : SpawnManager
             }
             else if (i % 100 == 0)
                 toReturn.Add(modSpawn.canon(gd, now));
-            else if (i % 199 == 0)
+            else if (i % 174 == 0)
                 toReturn.Add(modSpawn.rndPOWCoeurSuperShield(gd, now));
         }
         fuckoffset += NUMBER_OF_FISH * therate;
@@ -118,7 +118,7 @@ public class SM_AtomicFish_Hard : SpawnManager
             }
             else if (i % 100 == 0)
                 toReturn.Add(modSpawn.canon(gd, now));
-            else if (i % 199 == 0)
+            else if (i % 174 == 0)
                 toReturn.Add(modSpawn.rndPOWCoeurSuperShield(gd, now));
         }
         fuckoffset += NUMBER_OF_FISH * therate;
@@ -138,7 +138,7 @@ public class SM_AtomicFish_Hard : SpawnManager
             }
             else if (i % 100 == 0)
                 toReturn.Add(modSpawn.canon(gd, now));
-            else if (i % 199 == 0)
+            else if (i % 174 == 0)
                 toReturn.Add(modSpawn.rndPOWCoeurSuperShield(gd, now));
         }
         fuckoffset += NUMBER_OF_FISH * therate;

@@ -49,4 +49,22 @@ public class SpawnListTests
             m_game.ToMainMenu();
         }
     }
+
+    [Fact]
+    public void AtomicFishOnHardOffersTheWaveInItsFirstPhase()
+    {
+        GameData gd = m_game.Data;
+        try
+        {
+            m_game.StartLevel(LevelFactory.LEVEL_ATOMIC_FISH, modConst.Difficulty.Hard);
+            // Past the end of the first phase, and through the power-up's pop-up effect.
+            gd.Tick = 2100;
+            m_game.Play(40);
+            Assert.Contains(gd.getPowerUps, p => p.m_powDesc is WavePowerUpDescription);
+        }
+        finally
+        {
+            m_game.ToMainMenu();
+        }
+    }
 }
